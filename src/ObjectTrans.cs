@@ -297,7 +297,7 @@ namespace Platform
                 else if (t.Equals(typeof(byte)))
                     data[pos] = ((byte)objs);
                 else if (t.Equals(typeof(sbyte)))
-                    data[pos] = ((byte)objs);
+                    data[pos] = ((byte)(sbyte)objs);
                 else if (t.Equals(typeof(bool)))
                 {
                     byte[] tmp = BitConverter.GetBytes((bool)objs);
@@ -439,8 +439,7 @@ namespace Platform
         }
         /// <summary>
         /// Fills the fields of objs from Data starting at StartIndex and returns SizeOf(objs), or 0
-        /// if Data is shorter than that size. The length check ignores StartIndex, so a nonzero
-        /// StartIndex can still read past the end.
+        /// if Data holds fewer than that many bytes from StartIndex.
         /// </summary>
         public static int ByteToStruct(byte[] Data, ref Object objs, int StartIndex)
         {
@@ -448,7 +447,7 @@ namespace Platform
             // Array fields must already be allocated to their target lengths, because both the
             // size and the per-field counts come from the existing object.
             int size = SizeOf(objs);
-            if (Datalen < size)
+            if (Datalen < StartIndex + size)
             {
                 /* 大小不符--結構長度至少需大於實際長度 */
                 return 0;
@@ -509,8 +508,8 @@ namespace Platform
 
         /// <summary>
         /// Packs a plain value, a plain array, a struct or an array of structs with no outer
-        /// alignment. The buffer size comes from typesize, so for a struct, or an array of structs,
-        /// it starts out 0 bytes long.
+        /// alignment. The buffer size comes from typesize; for a struct, or an array of structs,
+        /// it comes from SizeOf instead.
         /// </summary>
         public static byte[] BasicTypeDataToBytes(object objs)
         {
@@ -588,6 +587,7 @@ namespace Platform
                     {
                         FieldInfo[] oField = objs.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public);
                         IList obj = (IList)objs;
+                        rtnBytes = new byte[SizeOf(obj[0]) * obj.Count];
                         int index = 0;
                         for (int i = 0; i < obj.Count; i++)
                         {
@@ -654,7 +654,7 @@ namespace Platform
                 else if (t.Equals(typeof(byte)))
                     rtnBytes[pos] = ((byte)objs);
                 else if (t.Equals(typeof(sbyte)))
-                    rtnBytes[pos] = ((byte)objs);
+                    rtnBytes[pos] = ((byte)(sbyte)objs);
                 else if (t.Equals(typeof(bool)))
                 {
                     byte[] tmp = BitConverter.GetBytes((bool)objs);
@@ -664,6 +664,7 @@ namespace Platform
                 {
                     byte[] tmp = StructToByte(objs);
                     int tmpsize = tmp.GetLength(0);
+                    rtnBytes = new byte[tmpsize];
                     tmp.CopyTo(rtnBytes, pos);
                 }
 

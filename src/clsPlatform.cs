@@ -369,7 +369,7 @@ namespace Platform
             }
             else
             {
-                this.log.WriteExLog("%platform : clsPlatform@WriteGameData() not enable this module");
+                this.log.WriteExLog("%platform : clsPlatform@ReadGameData() not enable this module");
             }
             return rlt;
         }
