@@ -64,6 +64,8 @@ namespace Platform.Tests
             AssertDisabled(platform);
             Assert.True(platform.init());
             platform.Dispose();
+            // The storage is closed: nothing holds the file any more.
+            new FileStream(SystemDef.STORAGE_FILE_PATH, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
             AssertDisabled(platform);
             Assert.Contains("clsPlatform@ReadGameData() not enable this module", LogText());
         }
