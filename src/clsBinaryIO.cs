@@ -59,12 +59,7 @@ namespace Platform
             {
                 Array.Clear(byteaData, 0, byteaData.Length);
                 m_Stream.Seek(offset, SeekOrigin.Begin);
-                int read = 0;
-                int count;
-                while (read < byteaData.Length && (count = m_Stream.Read(byteaData, read, byteaData.Length - read)) > 0)
-                {
-                    read += count;
-                }
+                m_Stream.ReadAtLeast(byteaData, byteaData.Length, false);
                 rlt = true;
             }
             catch (Exception exp)
