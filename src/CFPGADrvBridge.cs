@@ -14,13 +14,14 @@ namespace Platform
         #region Struct
 
         /// <summary>
-        /// Interrupt payload passed by reference to the callback; IntReg has no fixed marshalling
-        /// size, so only int_type and interrupt_counter have a layout defined here.
+        /// Interrupt payload passed by reference to the callback; IntReg is marshalled inline with
+        /// 8 elements, one for each of the sets in INT_ENABLE_ITEM.
         /// </summary>
         public struct KP_PT_C_INT_REG
         {
             public byte int_type;
             public uint interrupt_counter;
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
             public uint[] IntReg;
         }
         /// <summary>
