@@ -26,8 +26,8 @@ namespace Platform
         /// </summary>
         public Controller()
         {
-            // A failure while building any service is logged and swallowed, so fields assigned
-            // after the failing step stay null and a later start() can throw.
+            // A failure while building any service is logged and thrown on, so no half-built
+            // controller is handed out.
             try
             {
                 m_clsDataModel = new clsDataModel();
@@ -37,8 +37,8 @@ namespace Platform
 
                 m_clsEEPROMData = new clsEEPROMData();
 
-                // The board is opened only on machine type 1, and the finalizer closes it under
-                // the same condition.
+                // The board is opened only on machine type 1, and stop() closes it under the same
+                // condition.
                 if (SystemDef.MACHINE_TYPE == 1)
                 {
                     fpga.Init_FPGA();
@@ -48,33 +48,40 @@ namespace Platform
             {
                 log.WriteExLog("%platform : public class Controller@public Controller()  exception :" +
                                e.Message);
-               
+                throw;
             }
         }
 
         public bool start()
         {
-            m_clsDataModel.start();
-            m_clsMeters.start();
+            Boolean rlt = m_clsDataModel.start();
+            rlt &= m_clsMeters.start();
           
-            return true;
+            return rlt;
         }
 
         /// <summary>
         /// Shutdown runs in the reverse order of start(), so meters stop before the data model they
-        /// depend on.
+        /// depend on. The board opened by the constructor is closed here, and the finalizer then
+        /// has nothing left to close.
         /// </summary>
         public bool stop()
         {
             m_clsMeters.stop();
             m_clsDataModel.stop();
+            if (SystemDef.MACHINE_TYPE == 1)
+            {
+                fpga.Close_FPGA();
+            }
+            GC.SuppressFinalize(this);
 
             return true;
         }
 
         /// <summary>
-        /// Finalizer code runs on the collector thread at a time nobody controls, so the board may
-        /// stay open long after the controller is last used.
+        /// Runs only for a controller that was never stopped. Finalizer code runs on the collector
+        /// thread at a time nobody controls, so the board may stay open long after such a
+        /// controller is last used.
         /// </summary>
         ~Controller()
         {

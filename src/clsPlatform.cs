@@ -73,6 +73,7 @@ namespace Platform
             }
             catch (Exception exp)
             {
+                rlt = false;
                 log.WriteExLog("%platform : clsPlatform@init() exception :" + exp.Message);
             }
 

@@ -88,15 +88,15 @@ namespace Platform.Tests
         }
 
         [Fact]
-        public void StorageThatCannotBeOpenedIsLoggedAndSavesFail()
+        public void StorageThatCannotBeOpenedFailsInitAndIsLogged()
         {
             SystemDef.STORAGE_FILE_PATH = Path.Combine(Folder, "missing", "storage.dat");
             clsPlatform platform = new clsPlatform(false);
-            platform.init();
+            Assert.False(platform.init());
             Assert.False(platform.SetCoinSetting(new udsCoinSetting()));
             platform.Dispose();
             Assert.Contains("clsBinaryIO@start() exception", LogText());
-            Assert.Contains("clsBinaryIO@WriteData() exception", LogText());
+            Assert.Contains("clsPlatform@~init()  m_Controller.start() fail", LogText());
         }
     }
 }
