@@ -118,7 +118,7 @@ namespace Platform
         /// CRC.
         /// </summary>
         [DllImportAttribute("CFPGADrv", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int FD_CalcSASCRC(byte[] data, int length, UInt16 seed, ref UInt16 Statusult);
+        public static extern int FD_CalcSASCRC(byte[] data, int length, UInt16 seed, ref UInt16 result);
 
 
         [DllImportAttribute("CFPGADrv", CallingConvention = CallingConvention.Cdecl)]
@@ -413,7 +413,7 @@ namespace Platform
 
 
         [DllImportAttribute("CFPGADrv", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int FD_SetSASResp(byte[] Statusp, uint len);
+        public static extern int FD_SetSASResp(byte[] resp, uint len);
 
         [DllImportAttribute("CFPGADrv", CallingConvention = CallingConvention.Cdecl)]
         public static extern int FD_SetSramMode(byte mode, byte datafill);
