@@ -128,21 +128,21 @@ namespace Platform
                 // new box of the same type. SetValue in the caller needs that type to match the
                 // field.
                 if (t.Equals(typeof(int)))
-                    objs = (int)BitConverter.ToInt32(data, pos);
+                    objs = BitConverter.ToInt32(data, pos);
                 else if (t.Equals(typeof(short)))
-                    objs = (short)BitConverter.ToInt16(data, pos);
+                    objs = BitConverter.ToInt16(data, pos);
                 else if (t.Equals(typeof(long)))
-                    objs = (long)BitConverter.ToInt64(data, pos);
+                    objs = BitConverter.ToInt64(data, pos);
                 else if (t.Equals(typeof(uint)))
-                    objs = (uint)BitConverter.ToUInt32(data, pos);
+                    objs = BitConverter.ToUInt32(data, pos);
                 else if (t.Equals(typeof(ushort)))
-                    objs = (ushort)BitConverter.ToUInt16(data, pos);
+                    objs = BitConverter.ToUInt16(data, pos);
                 else if (t.Equals(typeof(ulong)))
-                    objs = (ulong)BitConverter.ToUInt64(data, pos);
+                    objs = BitConverter.ToUInt64(data, pos);
                 else if (t.Equals(typeof(double)))
-                    objs = (double)BitConverter.ToDouble(data, pos);
+                    objs = BitConverter.ToDouble(data, pos);
                 else if (t.Equals(typeof(float)))
-                    objs = (float)BitConverter.ToSingle(data, pos);
+                    objs = BitConverter.ToSingle(data, pos);
                 else if (t.Equals(typeof(char)))
                     objs = data[pos];
                 else if (t.Equals(typeof(byte)))
@@ -150,7 +150,7 @@ namespace Platform
                 else if (t.Equals(typeof(sbyte)))
                     objs = (sbyte)data[pos];
                 else if (t.Equals(typeof(bool)))
-                    objs = (bool)BitConverter.ToBoolean(data, pos);
+                    objs = BitConverter.ToBoolean(data, pos);
                 else
                     ByteToStruct(data, ref objs, pos);
             }
@@ -213,7 +213,6 @@ namespace Platform
                     }
                     else if (t.Equals(typeof(char)))
                     {
-                        byte[] tmp = BitConverter.GetBytes(((char[])objs)[n]);
                         // Convert.ToByte throws OverflowException for a char above 255, so packed
                         // char arrays must hold single-byte characters.
                         char[] cdata = (char[])objs;
@@ -234,7 +233,6 @@ namespace Platform
                         // after another, each StructToByte result placed directly after the last,
                         // and the method returns after the first pass because the inner loop
                         // already covers every element.
-                        FieldInfo[] oField = objs.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance |BindingFlags.Public );
                         IList obj = (IList)objs;
                         int index = 0;
                         for (int i = 0; i < obj.Count; i++)
@@ -308,7 +306,6 @@ namespace Platform
                     // A nested struct is packed on its own, padded to its own alignment, and then
                     // copied in whole.
                     byte[] tmp = StructToByte(objs);
-                    int tmpsize = tmp.GetLength(0);
                     tmp.CopyTo(data, pos);
                 }
             }
@@ -391,7 +388,6 @@ namespace Platform
             int pack = 4;
             int emod = 0;
             int size = 0;
-            int max = 0;
             int oneTypSize = 1;
 
             foreach (FieldInfo fld in objs.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public))
@@ -412,8 +408,6 @@ namespace Platform
 
                 if (size > pack)
                 { size = pack; }
-                if (size > max)
-                { max = size; }
                 emod = pos % size;
 
                 if (emod != 0)
@@ -422,13 +416,6 @@ namespace Platform
                 }
                 DataToByte(rtnBytes, pos, fld.GetValue(objs), oneTypSize);
                 pos = pos + tmpSize * oneTypSize;
-            }
-            // The trailing padding is already counted in TotalSize, so pos is not used after this
-            // point.
-            emod = pos % max;
-            if (emod != 0)
-            {
-                pos = pos + (max - emod);
             }
             return rtnBytes;
         }
@@ -457,7 +444,6 @@ namespace Platform
             int pack = 4;
             int emod = 0;
             int alignSize = 0;
-            int max = 0;
             int tmpSize = 0;
             int oneTypSize = 1;
             foreach (FieldInfo fld in objs.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public))
@@ -478,8 +464,6 @@ namespace Platform
 
                 if (alignSize > pack)
                 { alignSize = pack; }
-                if (alignSize > max)
-                { max = alignSize; }
                 emod = pos % alignSize;
 
                 if (emod != 0)
@@ -492,12 +476,6 @@ namespace Platform
                 // the result back, which a boxed struct needs.
                 fld.SetValue(objs, ByteToData(Data, pos + StartIndex, fld.GetValue(objs), oneTypSize));
                 pos = pos + tmpSize * oneTypSize;
-            }
-
-            emod = pos % max;
-            if (emod != 0)
-            {
-                pos = pos + (max - emod);
             }
             return size;
         }
@@ -585,7 +563,6 @@ namespace Platform
                     }
                     else
                     {
-                        FieldInfo[] oField = objs.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public);
                         IList obj = (IList)objs;
                         rtnBytes = new byte[SizeOf(obj[0]) * obj.Count];
                         int index = 0;
@@ -662,10 +639,7 @@ namespace Platform
                 }
                 else
                 {
-                    byte[] tmp = StructToByte(objs);
-                    int tmpsize = tmp.GetLength(0);
-                    rtnBytes = new byte[tmpsize];
-                    tmp.CopyTo(rtnBytes, pos);
+                    rtnBytes = StructToByte(objs);
                 }
 
             }
