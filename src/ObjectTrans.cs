@@ -323,9 +323,9 @@ namespace Platform
             int pos = 0;
             int pack = 4;
             int emod = 0;
-            int size = 0;
+            int alignSize = 0;
             int max = 0;
-            int oneTypSize = 1;
+            int arraySize = 1;
             foreach (FieldInfo fld in objs.GetType().GetFields( BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public))
             {
                 //取得結構成員的大小
@@ -342,28 +342,28 @@ namespace Platform
                     else
                         tmpSize = SizeOf(fld.GetValue(objs));
                 }
-                size = tmpSize;
-                oneTypSize = GetArraySize(fld, objs);
+                alignSize = tmpSize;
+                arraySize = GetArraySize(fld, objs);
 
                 // Alignment is capped at pack, so long and double align to 4 while still taking 8
                 // bytes.
-                if (size > pack)
+                if (alignSize > pack)
                 {
-                    size = pack;
+                    alignSize = pack;
                 }
-                if (size > max)
+                if (alignSize > max)
                 {
-                    max = size;
+                    max = alignSize;
                 }
 
                 // If any field had size 0, for example a nested struct with no fields, this modulo
                 // throws DivideByZeroException.
-                emod = pos % size;
+                emod = pos % alignSize;
                 if (emod != 0)
                 {
-                    pos = pos + (size - emod);
+                    pos = pos + (alignSize - emod);
                 }
-                pos = pos + tmpSize * oneTypSize;
+                pos = pos + tmpSize * arraySize;
             }
 
             // Pads the end so that an array of these structs keeps every element aligned. An
@@ -387,8 +387,8 @@ namespace Platform
             int pos = 0;
             int pack = 4;
             int emod = 0;
-            int size = 0;
-            int oneTypSize = 1;
+            int alignSize = 0;
+            int arraySize = 1;
 
             foreach (FieldInfo fld in objs.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public))
             {
@@ -403,19 +403,19 @@ namespace Platform
                     else
                         tmpSize = SizeOf(fld.GetValue(objs));
                 }
-                size = tmpSize;
-                oneTypSize = GetArraySize(fld, objs);
+                alignSize = tmpSize;
+                arraySize = GetArraySize(fld, objs);
 
-                if (size > pack)
-                { size = pack; }
-                emod = pos % size;
+                if (alignSize > pack)
+                { alignSize = pack; }
+                emod = pos % alignSize;
 
                 if (emod != 0)
                 {
-                    pos = pos + (size - emod);
+                    pos = pos + (alignSize - emod);
                 }
-                DataToByte(rtnBytes, pos, fld.GetValue(objs), oneTypSize);
-                pos = pos + tmpSize * oneTypSize;
+                DataToByte(rtnBytes, pos, fld.GetValue(objs), arraySize);
+                pos = pos + tmpSize * arraySize;
             }
             return rtnBytes;
         }
@@ -445,7 +445,7 @@ namespace Platform
             int emod = 0;
             int alignSize = 0;
             int tmpSize = 0;
-            int oneTypSize = 1;
+            int arraySize = 1;
             foreach (FieldInfo fld in objs.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public))
             {
                 tmpSize = typesize(fld.FieldType);
@@ -460,7 +460,7 @@ namespace Platform
                         tmpSize = SizeOf(fld.GetValue(objs));
                 }
                 alignSize = tmpSize;
-                oneTypSize = GetArraySize(fld, objs);
+                arraySize = GetArraySize(fld, objs);
 
                 if (alignSize > pack)
                 { alignSize = pack; }
@@ -474,8 +474,8 @@ namespace Platform
 
                 // ByteToData fills an existing array in place and returns it. SetValue then stores
                 // the result back, which a boxed struct needs.
-                fld.SetValue(objs, ByteToData(Data, pos + StartIndex, fld.GetValue(objs), oneTypSize));
-                pos = pos + tmpSize * oneTypSize;
+                fld.SetValue(objs, ByteToData(Data, pos + StartIndex, fld.GetValue(objs), arraySize));
+                pos = pos + tmpSize * arraySize;
             }
             return size;
         }
