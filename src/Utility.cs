@@ -71,9 +71,9 @@ namespace Platform
             GCHandle nHandle = GCHandle.Alloc(source, GCHandleType.Pinned);
             try
             {
-                IntPtr pNewRequest = nHandle.AddrOfPinnedObject();
+                IntPtr pBuffer = nHandle.AddrOfPinnedObject();
                 byte[] rtnByte = new byte[Marshal.SizeOf(typeof(T))];
-                Marshal.Copy(pNewRequest, rtnByte, 0, rtnByte.Length);
+                Marshal.Copy(pBuffer, rtnByte, 0, rtnByte.Length);
                 return rtnByte;
             }
             finally
@@ -94,8 +94,7 @@ namespace Platform
             GCHandle handle = GCHandle.Alloc(bytes, GCHandleType.Pinned);
             try
             {
-                T stuff = (T)Marshal.PtrToStructure(handle.AddrOfPinnedObject(), typeof(T));
-                return stuff;
+                return (T)Marshal.PtrToStructure(handle.AddrOfPinnedObject(), typeof(T));
             }
             finally
             {
@@ -115,8 +114,8 @@ namespace Platform
             GCHandle nHandle = GCHandle.Alloc(boxedStructure,GCHandleType.Pinned);
             try
             {
-                IntPtr pNewRequest = nHandle.AddrOfPinnedObject();
-                Marshal.Copy(source, 0, pNewRequest, Math.Min(source.Length, Marshal.SizeOf(typeof(T))));
+                IntPtr pBuffer = nHandle.AddrOfPinnedObject();
+                Marshal.Copy(source, 0, pBuffer, Math.Min(source.Length, Marshal.SizeOf(typeof(T))));
                 return (T)boxedStructure;
             }
             finally
@@ -135,8 +134,8 @@ namespace Platform
             GCHandle nHandle = GCHandle.Alloc(returnStructure, GCHandleType.Pinned);
             try
             {
-                IntPtr pNewRequest = nHandle.AddrOfPinnedObject();
-                Marshal.Copy(source, 0, pNewRequest, returnStructure.Length * Marshal.SizeOf(typeof(T)));
+                IntPtr pBuffer = nHandle.AddrOfPinnedObject();
+                Marshal.Copy(source, 0, pBuffer, returnStructure.Length * Marshal.SizeOf(typeof(T)));
                 return returnStructure;
             }
             finally
