@@ -135,7 +135,6 @@ namespace Platform
 
                 //取得Memory Clear Flag
                 Byte[] clear = new Byte[clsMemoryDefine.MEMORY_CLEAR_FLAG_SIZE];
-                Byte status = clear[0];
                 m_Controller.m_clsDataModel.ReadMemoryClearFlag(ref clear);
 
                 // One timestamp is taken so that on a clearing start the init time and the
@@ -196,7 +195,7 @@ namespace Platform
             // Returns null when the module is not enabled, so callers must check for null.
             if (_enable)
             {
-                return (infRecordsSetting)m_Controller.m_clsMeters.m_clsRecordsSetting.GetRecordsSetting;
+                return m_Controller.m_clsMeters.m_clsRecordsSetting.GetRecordsSetting;
             }
             else
             {
@@ -231,7 +230,7 @@ namespace Platform
         {
             if (_enable)
             {
-                return (infCoinSetting)m_Controller.m_clsMeters.m_clsCoinSetting.GetCoinSetting;
+                return m_Controller.m_clsMeters.m_clsCoinSetting.GetCoinSetting;
             }
             else
             {
@@ -267,7 +266,7 @@ namespace Platform
         {
             if (_enable)
             {
-                return (infFunctionSetting)m_Controller.m_clsMeters.m_clsFunctionSetting.GetFuntionSetting;
+                return m_Controller.m_clsMeters.m_clsFunctionSetting.GetFuntionSetting;
             }
             else
             {
