@@ -46,7 +46,7 @@ namespace Platform
             }
             catch (System.Exception e)
             {
-                log.WriteExLog("%platform : public class Controller@public Controller()  exception :" +
+                log.WriteExLog("%platform : Controller@Controller()  exception :" +
                                e.Message);
                 throw;
             }
